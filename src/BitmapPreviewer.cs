@@ -113,10 +113,10 @@ namespace PreviewIt
                 // Any failure to load, such as a missing file or unsupported format, shows this
                 // notice instead of the image.
                 Label lbl = new Label();
-                // The substring keeps the leading backslash, so "C:\pics\a.xyz" is shown as
-                // "\a.xyz".
+                // The name starts after the last backslash, so "C:\pics\a.xyz" is shown as
+                // "a.xyz".
                 lbl.Text= String.Format("Cannot preview {0} with bitmap previewer. Change association.",
-                    FileName.Substring(FileName.LastIndexOf('\\')));
+                    FileName.Substring(FileName.LastIndexOf('\\') + 1));
                 pi_site.OpenView(lbl, this);
             }
         }

@@ -7,6 +7,7 @@ using System.Drawing;
 using GoogleDesktopDisplayLib;
 using GoogleDesktopAPILib;
 using stdole;
+using Font = System.Drawing.Font;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 
@@ -308,7 +309,7 @@ public partial class PluginView : UserControl, IGoogleDesktopDisplayPlugin2, IGo
 
 				// Only the first dropped path is previewed.
 				string[] s = (string[])e.Data.GetData(DataFormats.FileDrop);
-				string ext = s[0].ToUpper().Substring(s[0].LastIndexOf('.') + 1);
+				string ext = System.IO.Path.GetExtension(s[0]).TrimStart('.').ToUpper();
 				if (ext == "")
 				{
 					this.InfoLabel.Text = String.Format(this.sNoPrievewer, "folders and files of no extension");
