@@ -57,7 +57,7 @@ namespace PreviewIt.Tests
 
         public static object Raise(object target, string method, params object[] args)
         {
-            Type type = target as Type ?? (target is Control ? typeof(Control) : target.GetType());
+            Type type = target as Type ?? target.GetType();
             BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Public | (target is Type ? BindingFlags.Static : BindingFlags.Instance);
             return type.GetMethod(method, flags).Invoke(target is Type ? null : target, args);
         }

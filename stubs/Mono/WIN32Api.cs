@@ -17,9 +17,6 @@ namespace PreviewIt
             if (child == null)
                 return IntPtr.Zero;
             IntPtr previous = child.Parent == null ? IntPtr.Zero : child.Parent.Handle;
-            // A window made without a parent is never mapped by Mono: it is hidden here, so that
-            // the page's Show maps it in its new parent.
-            child.Visible = false;
             child.Parent = Control.FromHandle(hWndNewParent);
             return previous;
         }
