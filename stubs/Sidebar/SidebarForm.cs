@@ -34,7 +34,7 @@ namespace Sidebar
             ListBox list = new ListBox();
             list.Size = new Size(210, 150);
             foreach (string file in files)
-                if (file != "--unregister") list.Items.Add(file);
+                list.Items.Add(file);
             list.MouseDown += delegate(object sender, MouseEventArgs e)
             {
                 int i = list.IndexFromPoint(e.Location);
