@@ -1064,6 +1064,7 @@ namespace PreviewIt
         {
             //deselect active control (bug in mscomctl.ocx)
             ActiveControl = null;
+            if (cbExtensions.SelectedItem == null) return;
             cbPreviewerForExt.SelectedItem = ((ExtPreviewerPair)cbExtensions.SelectedItem).Previewer;
             btnAddRemoveIt.Enabled = true;
             // A non-null Tag marks Remove mode and null marks Add mode.
@@ -1161,7 +1162,7 @@ namespace PreviewIt
         {
             // In Remove mode, a new previewer choice rewrites the selected pair in place. The
             // registry changes only when the page is applied.
-            if (btnAddRemoveIt.Tag != null)
+            if (btnAddRemoveIt.Tag != null && cbExtensions.SelectedItem != null)
             {
                 (cbExtensions.SelectedItem as ExtPreviewerPair).Previewer = cbPreviewerForExt.Text;
             }

@@ -84,8 +84,27 @@ namespace PreviewIt.Tests
             Assert.False(((RichTextBox)site.Details.Controls[0].Controls[0]).WordWrap);
         }
 
+        /// <summary>Answers the next message box Yes, from inside its modal loop.</summary>
+        static void AnswerYes()
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Modal)
+                    {
+                        timer.Stop();
+                        form.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
         [Fact]
-        public void FileAssociationsAreAddedChangedAndWrittenOnApply()
+        public void FileAssociationsAreAddedChangedRemovedAndWrittenOnApply()
         {
             SidebarSite site = Host.Load();
             PropertyFrame frame = Open(site);
@@ -101,6 +120,10 @@ namespace PreviewIt.Tests
             extensions.Text = "pdf";
             Assert.Equal("Remove it", addRemove.Text);
             previewer.SelectedItem = "bitmap_previewer";
+            extensions.Text = "TXT";
+            AnswerYes();
+            Host.Raise(addRemove, "OnClick", System.EventArgs.Empty);
+            Assert.Equal("Add it", addRemove.Text);
             frame.Apply();
             frame.Close();
 
@@ -108,11 +131,24 @@ namespace PreviewIt.Tests
             {
                 Assert.Equal("text_previewer", key.GetValue("LOG"));
                 Assert.Equal("bitmap_previewer", key.GetValue("PDF"));
-                Assert.Equal("text_previewer", key.GetValue("TXT"));
+                Assert.Null(key.GetValue("TXT"));
+                Assert.Equal("text_previewer", key.GetValue("RTF"));
                 key.SetValue("PDF", "html_previewer");
             }
             Host.Drag(site, "DragEnter", Host.File("server.log", "started"));
             Assert.Equal("Preview for Text", site.Details.Text);
+            Host.Leave(site);
+            try
+            {
+                Host.Drag(site, "DragEnter", Host.File("notes.txt", "notes"));
+                Assert.Equal("I am sorry,\r\nbut there is no previewer for TXT files", Host.TileText(site));
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt\Associations", true))
+                    key.SetValue("TXT", "text_previewer");
+                Host.Raise(typeof(PluginView).Assembly.GetType("PreviewIt.PreviewersManager"), "BuildLookupTable");
+            }
         }
 
         [Fact]
