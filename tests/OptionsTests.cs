@@ -134,6 +134,7 @@ namespace PreviewIt.Tests
                 Assert.Null(key.GetValue("TXT"));
                 Assert.Equal("text_previewer", key.GetValue("RTF"));
                 key.SetValue("PDF", "html_previewer");
+                key.SetValue("TXT", "text_previewer");
             }
             Host.Drag(site, "DragEnter", Host.File("server.log", "started"));
             Assert.Equal("Preview for Text", site.Details.Text);
@@ -145,8 +146,7 @@ namespace PreviewIt.Tests
             }
             finally
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt\Associations", true))
-                    key.SetValue("TXT", "text_previewer");
+                // The tile reads the lookup table that Apply built; rebuilt, it holds the restored values.
                 Host.Raise(typeof(PluginView).Assembly.GetType("PreviewIt.PreviewersManager"), "BuildLookupTable");
             }
         }
