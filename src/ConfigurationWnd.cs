@@ -859,7 +859,7 @@ namespace PreviewIt
                 cbRecognizeLinks.Checked = graphtext_config.RecognizeLinks;
             }
             cbExtensions.Items.Clear();
-            RegistryKey keyassy = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Google\\Google Desktop\\PreviewIt\\Associations");     
+            using (RegistryKey keyassy = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Google\\Google Desktop\\PreviewIt\\Associations"))     
             if (keyassy != null)
             {
                 string[] keynames = keyassy.GetValueNames();
@@ -918,11 +918,15 @@ namespace PreviewIt
         protected override void OnPageDeactivate()
         {
             SuspendLayout();
-            // Each previewer page added during activation is deactivated here.
+            // Each previewer page added during activation is deactivated here, and its tab and
+            // entry are removed, so that the next activation adds them once again.
             foreach (IPropertyPage pp in proppages)
             {
                 pp.Deactivate();
             }
+            for (int i = ConfigurationTabs.TabPages.Count - 1; i >= 0; i--)
+                if (ConfigurationTabs.TabPages[i].Tag is IPropertyPage) ConfigurationTabs.TabPages.RemoveAt(i);
+            proppages.Clear();
             ResumeLayout();
         }
 
@@ -947,7 +951,7 @@ namespace PreviewIt
                 pv.InfoFont = tbGadgetFont.Tag as Font;
                 pv.OnPreviewClosed();                
             }
-            RegistryKey keyassy = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Google\\Google Desktop\\PreviewIt\\Associations", true);
+            using (RegistryKey keyassy = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Google\\Google Desktop\\PreviewIt\\Associations", true))
             if (keyassy != null)
             {
                 // Every stored association is deleted and the list is written back. An entry
@@ -1078,10 +1082,10 @@ namespace PreviewIt
         {
             //deselect active control (bug in mscomctl.ocx)
             ActiveControl = null;
+            btnAddRemoveIt.Tag = null;
             // Resets to the first previewer, so at least one previewer must be listed here.
             cbPreviewerForExt.SelectedIndex = 0;
             btnAddRemoveIt.Text = "Add it";
-            btnAddRemoveIt.Tag = null;
             int i;
             if ((i = cbExtensions.FindStringExact(cbExtensions.Text)) >= 0)
             {

@@ -148,7 +148,8 @@ namespace PreviewIt
         protected override void OnPageApply()
         {
 
-            if (dataObject != null)
+            // A page that was never activated never loaded the settings, so it writes none.
+            if (dataObject != null && dataObject is PluginView && IsHandleCreated)
             {
                 PluginView odo = dataObject as PluginView;
                 MultimediaPreviewerConfiguration cfg = new MultimediaPreviewerConfiguration();

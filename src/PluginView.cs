@@ -50,7 +50,7 @@ public partial class PluginView : UserControl, IGoogleDesktopDisplayPlugin2, IGo
 		    fOtherProperties = new Dictionary<string, string>();
 			
 			/// Read icon from registry...
-			RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt");
+			using (RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt"))
 			// The key's default value holds the install folder. Without the key the tile gets no
 			// icon.
 			if (reg != null)
@@ -205,7 +205,7 @@ public partial class PluginView : UserControl, IGoogleDesktopDisplayPlugin2, IGo
             registrar = new GoogleDesktopRegistrarClass();
 
 			string iconFile = "";
-			RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt");
+			using (RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt"))
 			if (reg != null) iconFile = (String)reg.GetValue("") + @"\icon.ico";
 
             // Set plugin option
@@ -297,8 +297,10 @@ public partial class PluginView : UserControl, IGoogleDesktopDisplayPlugin2, IGo
 	{
 	    try
     	{
-	    	// Drags that carry no files are refused.
+	    	// Drags that carry no files are refused, and a preview kept from an earlier drop is
+	    	// let go, so that leave does not stop it.
 	    	e.Effect = DragDropEffects.None;
+	    	prv = null;
 	        if (e.Data.GetDataPresent(DataFormats.FileDrop))
 	        {
 	        	e.Effect = DragDropEffects.All;

@@ -55,8 +55,8 @@ namespace PreviewIt {
 
         private static void AddCOMPreviewers() {
             // add the com components
-            RegistryKey previewers = Registry.LocalMachine.OpenSubKey(
-                @"SOFTWARE\Google\Google Desktop\PreviewIt\Previewers");
+            using (RegistryKey previewers = Registry.LocalMachine.OpenSubKey(
+                @"SOFTWARE\Google\Google Desktop\PreviewIt\Previewers"))
 
             if (previewers != null) {
                 foreach (string name in previewers.GetValueNames()) {
@@ -75,8 +75,8 @@ namespace PreviewIt {
             PreviewersLookup.Clear();
 
             // Fetch it from the system
-            RegistryKey associations = Registry.LocalMachine.OpenSubKey(
-                @"SOFTWARE\Google\Google Desktop\PreviewIt\Associations");
+            using (RegistryKey associations = Registry.LocalMachine.OpenSubKey(
+                @"SOFTWARE\Google\Google Desktop\PreviewIt\Associations"))
             
             if (associations != null) {
                 // Prepare the previewers

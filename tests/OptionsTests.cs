@@ -119,8 +119,9 @@ namespace PreviewIt.Tests
             Host.Raise(addRemove, "OnClick", System.EventArgs.Empty);
             extensions.Text = "pdf";
             Assert.Equal("Remove it", addRemove.Text);
-            previewer.SelectedItem = "bitmap_previewer";
+            previewer.SelectedItem = "multimedia_previewer";
             extensions.Text = "TXT";
+            Assert.Equal("text_previewer", previewer.SelectedItem);
             AnswerYes();
             Host.Raise(addRemove, "OnClick", System.EventArgs.Empty);
             Assert.Equal("Add it", addRemove.Text);
@@ -130,7 +131,7 @@ namespace PreviewIt.Tests
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Google\Google Desktop\PreviewIt\Associations", true))
             {
                 Assert.Equal("text_previewer", key.GetValue("LOG"));
-                Assert.Equal("bitmap_previewer", key.GetValue("PDF"));
+                Assert.Equal("multimedia_previewer", key.GetValue("PDF"));
                 Assert.Null(key.GetValue("TXT"));
                 Assert.Equal("text_previewer", key.GetValue("RTF"));
                 key.SetValue("PDF", "html_previewer");
@@ -162,8 +163,11 @@ namespace PreviewIt.Tests
             tile.WriteProperty("MultimediaPreviewer", typeof(MultimediaPreviewerConfiguration), cfg);
             PropertyFrame frame = Open(site);
             Control page = Page(frame);
-            TabPage tab = Host.Find<TabControl>(page, "ConfigurationTabs").TabPages["MultimediaPreviewer"];
+            TabControl tabs = Host.Find<TabControl>(page, "ConfigurationTabs");
+            TabPage tab = tabs.TabPages["MultimediaPreviewer"];
             Assert.Equal("Multimedia", tab.Text);
+            // Applied before its tab is visited, the page leaves the stored settings alone.
+            frame.Apply();
             Host.Raise(tab, "OnEnter", System.EventArgs.Empty);
             Assert.False(Host.Find<CheckBox>(tab, "cbPause").Checked);
             Assert.False(Host.Find<CheckBox>(tab, "cbResume").Enabled);
@@ -171,6 +175,17 @@ namespace PreviewIt.Tests
             Assert.True(Host.Find<CheckBox>(tab, "cbShowWMPControls").Checked);
 
             Host.Find<CheckBox>(tab, "cbShowWMPControls").Checked = false;
+            frame.Apply();
+            // Activated again for an object that is not a tile, as a frame may do: one tab per
+            // previewer page stays, and applying leaves the tile's settings alone.
+            int count = tabs.TabPages.Count;
+            System.IntPtr parent = page.Parent.Handle;
+            Rectangle rect = new Rectangle(Point.Empty, page.Size);
+            frame.Pages[0].Deactivate();
+            frame.Pages[0].SetObjects(1, new object[] { "not a tile" });
+            frame.Pages[0].Activate(parent, ref rect, false);
+            Assert.Equal(count, tabs.TabPages.Count);
+            Host.Raise(tabs.TabPages["MultimediaPreviewer"], "OnEnter", System.EventArgs.Empty);
             frame.Apply();
             frame.Close();
             MultimediaPreviewerConfiguration read = (MultimediaPreviewerConfiguration)tile.ReadProperty("MultimediaPreviewer", typeof(MultimediaPreviewerConfiguration), null);
