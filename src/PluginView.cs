@@ -297,8 +297,8 @@ public partial class PluginView : UserControl, IGoogleDesktopDisplayPlugin2, IGo
 	{
 	    try
     	{
-	    	// Drags that carry no files are refused, and a preview kept from an earlier drop is
-	    	// let go, so that leave does not stop it.
+	    	// Drags that carry no files are refused. The previewer left from an earlier drag is
+	    	// cleared first, so that drop and leave do not act on it.
 	    	e.Effect = DragDropEffects.None;
 	    	prv = null;
 	        if (e.Data.GetDataPresent(DataFormats.FileDrop))
@@ -315,9 +315,6 @@ public partial class PluginView : UserControl, IGoogleDesktopDisplayPlugin2, IGo
 				if (ext == "")
 				{
 					this.InfoLabel.Text = String.Format(this.sNoPrievewer, "folders and files of no extension");
-					// Cleared so that drop and leave do not act on a previewer left from an
-					// earlier drag.
-					prv = null;
 					return;
 				}
 
