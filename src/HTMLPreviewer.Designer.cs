@@ -49,7 +49,7 @@ namespace PreviewIt
 			this.Controls.Add(this.axWebBrowser);
 			this.Name = "HTMLPreviewer";
 			this.Size = new System.Drawing.Size(285, 279);
-			this.VisibleChanged += new System.EventHandler(this.PDFPreviewer_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.HTMLPreviewer_VisibleChanged);
 			((System.ComponentModel.ISupportInitialize)(this.axWebBrowser)).EndInit();
 			this.ResumeLayout(false);
 

@@ -80,7 +80,7 @@ namespace PreviewIt
 			return this;
 		}
 
-		private void PDFPreviewer_VisibleChanged(object sender, EventArgs e)
+		private void HTMLPreviewer_VisibleChanged(object sender, EventArgs e)
 		{
 			if (!this.Visible && pi_site != null)
 			{
