@@ -100,7 +100,7 @@ namespace PreviewIt
                 //lock file, so update won't hit the preview
                 Bitmap temp = new Bitmap(FileName);
                 //clone to free file
-                BackgroundImage = new Bitmap((Image)temp);
+                BackgroundImage = new Bitmap(temp);
                 // Bitmap(string) keeps the file locked, so the copy above is displayed and the
                 // original is disposed to release the file.
                 temp.Dispose();
